@@ -14,7 +14,7 @@ public class PhoneticKeyEncoderTests
     [InlineData("R", 4, "")]
     [InlineData("BB", 4, "B100")]
     [InlineData("Ashcraft", 4, "A226")]
-    [InlineData("Ro-bert", 4, "R163")]
+    [InlineData("Rob-b", 4, "R100")]
     [InlineData("Robert", 6, "R16300")]
     public void FollowsItsRules(string text, int length, string expected)
     {
