@@ -13,13 +13,13 @@ public sealed class PhoneticKeyEncoder
 	
     /// <summary>
     /// Returns an empty string for text of length 0 or 1. Otherwise the result is the upper-cased
-    /// first letter followed by digit codes, padded with '0' up to num characters.
+    /// first letter followed by digit codes, padded with '0' up to length characters.
     /// </summary>
-    public static string EncodeWithLength(string text, int num){
+    public static string EncodeWithLength(string text, int length){
 	    string toReturn = "";
-	    int num2 = text.Length;
+	    int textLength = text.Length;
 
-	    if(num2 > 1){
+	    if(textLength > 1){
 		    text = text.ToUpper();
 		    char[] array = text.ToCharArray();
 		    System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
@@ -32,9 +32,8 @@ public sealed class PhoneticKeyEncoder
 		    // The first letter is kept as it is, and its own code is not stored. So in "BB" the
 		    // second B still appends 1, giving "B100".
 		    stringBuilder.Append(array[0]);
-		    int num3 = num2 - 1;
 
-		    for (int i = 1; i <= num3; i++){
+		    for (int i = 1; i <= textLength - 1; i++){
 			    // Characters outside A-Z match no case and keep the previous curentValue.
 			    switch (((int)array[i] - 65)){
 				    case 0:
@@ -110,17 +109,17 @@ public sealed class PhoneticKeyEncoder
 			    }
 			    stored = curentValue;
 
-			    // Stops once the code reaches num characters, so the rest of the text is ignored.
-			    if(stringBuilder.Length == num){
+			    // Stops once the code reaches length characters, so the rest of the text is ignored.
+			    if(stringBuilder.Length == length){
 				    break;
 			    }
 		    }
 
-		    int num_2 = stringBuilder.Length;
+		    int codeLength = stringBuilder.Length;
 
 		    // Short codes are padded with zeros. For example, "Lee" gives "L" and then "L000".
-		    if(num_2 < num){
-			    stringBuilder.Append('0', checked(num - num_2));
+		    if(codeLength < length){
+			    stringBuilder.Append('0', checked(length - codeLength));
 		    }
 
 		    toReturn = stringBuilder.ToString();
