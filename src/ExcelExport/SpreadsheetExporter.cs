@@ -2,7 +2,6 @@
 
 using System;
 using System.Data;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace ExcelExport
 {
@@ -20,19 +19,19 @@ namespace ExcelExport
             try {
                 // Disposing the document at the end of the using block writes the package, so a
                 // failure while saving also ends in the catch and returns false.
-                using (var myexexcel = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Create(excelName, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook)) {
-                    var wbPart = myexexcel.AddWorkbookPart();
-                    myexexcel.WorkbookPart.Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
-                    myexexcel.WorkbookPart.Workbook.Append(new DocumentFormat.OpenXml.Spreadsheet.BookViews(new DocumentFormat.OpenXml.Spreadsheet.WorkbookView()));
+                using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Create(excelName, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook)) {
+                    document.AddWorkbookPart();
+                    document.WorkbookPart.Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
+                    document.WorkbookPart.Workbook.Append(new DocumentFormat.OpenXml.Spreadsheet.BookViews(new DocumentFormat.OpenXml.Spreadsheet.WorkbookView()));
                     // Add a WorkbookStylesPart.
-                    var stylesPart = myexexcel.WorkbookPart.AddNewPart<DocumentFormat.OpenXml.Packaging.WorkbookStylesPart>("rIdStyles");
+                    var stylesPart = document.WorkbookPart.AddNewPart<DocumentFormat.OpenXml.Packaging.WorkbookStylesPart>("rIdStyles");
                     // The stylesheet is left empty, and no cell sets a style index.
                     var stylesheet = new DocumentFormat.OpenXml.Spreadsheet.Stylesheet();
 
                     stylesPart.Stylesheet = stylesheet;
                     stylesPart.Stylesheet.Save();
 
-                    AddWorksheet(myexexcel);
+                    AddWorksheet(document);
                 }
 
             return true;
@@ -71,7 +70,7 @@ namespace ExcelExport
             FillSheetData(worksheetPart);
             worksheetPart.Worksheet.Save();
 
-            if(decimal.Compare(new decimal(sheetId), decimal.One) == 0)
+            if(sheetId == 1)
                 // Create the Sheets class.
                 document.WorkbookPart.Workbook.AppendChild<DocumentFormat.OpenXml.Spreadsheet.Sheets>(new DocumentFormat.OpenXml.Spreadsheet.Sheets());
 
@@ -95,7 +94,7 @@ namespace ExcelExport
         /// skipped, so field 5 goes to column A.
         /// </summary>
         private static void FillSheetData(DocumentFormat.OpenXml.Packaging.WorksheetPart worksheetPart) {
-            double toApost = 0;
+            double number = 0;
 
             // Load Cell
             DocumentFormat.OpenXml.Spreadsheet.Worksheet worksheet = worksheetPart.Worksheet;
@@ -105,7 +104,7 @@ namespace ExcelExport
             string stringData = "";
             int colunas = DataAccess.DataContext.ExportTable.Columns.Count;
             // Both arrays are indexed by field index. Slots 0 to 4 are never used.
-            bool[] Booleano = new bool[colunas + 1];
+            bool[] isNumber = new bool[colunas + 1];
             string[] colsName = new string[colunas + 1];
 
             // This runs up to colunas, one step past the last field, so colsName[colunas] is
@@ -113,9 +112,9 @@ namespace ExcelExport
             for (int cons = 5; cons <= colunas; cons++)
                 colsName[cons] = GetColumnName(cons);
                                 
-            uint columnIndex = 1;
+            uint rowIndex = 1;
             _Row = new DocumentFormat.OpenXml.Spreadsheet.Row();
-            _Row.RowIndex = columnIndex;
+            _Row.RowIndex = rowIndex;
 
             sheetData.Append(_Row);
 
@@ -125,16 +124,16 @@ namespace ExcelExport
                 DataColumn currentCol = DataAccess.DataContext.ExportTable.Columns[index];
 
                 AppendTextCell(colsName[index] + "1", currentCol.ColumnName, _Row);
-                Booleano[index] = Operators.CompareString(currentCol.DataType.FullName, "System.Int32", false) == 0 | Operators.CompareString(currentCol.DataType.FullName, "System.Int16", false) == 0;
+                isNumber[index] = currentCol.DataType.FullName == "System.Int32" || currentCol.DataType.FullName == "System.Int16";
             }
 
             foreach (DataRow content in DataAccess.DataContext.ExportTable.Rows) {
                 // Data starts at spreadsheet row 2, just below the header. For example, the third
                 // DataRow becomes row 4.
-                columnIndex = Convert.ToUInt32(Decimal.Add(columnIndex, Decimal.One));
+                rowIndex++;
 
                 _Row = new DocumentFormat.OpenXml.Spreadsheet.Row();
-                _Row.RowIndex = columnIndex;
+                _Row.RowIndex = rowIndex;
 
                 sheetData.Append(_Row);
 
@@ -143,18 +142,18 @@ namespace ExcelExport
                     // from that text.
                     stringData = CellFormatter.GetInstance().FormatValue(content.ItemArray[index].ToString(), index);
 
-                    if (Booleano[index]) {
+                    if (isNumber[index]) {
                         // Cell is a number.
-                        toApost = 0;
+                        number = 0;
                         // If a numeric field does not parse, for example a DBNull that gives an
                         // empty string, no cell is written and the cell stays blank.
-                        if(double.TryParse(stringData, out toApost)){
-                            stringData  = toApost.ToString();
-                            AppendNumberCell(colsName[index] + columnIndex, stringData, _Row);
+                        if(double.TryParse(stringData, out number)){
+                            stringData = number.ToString();
+                            AppendNumberCell(colsName[index] + rowIndex, stringData, _Row);
                         }
                     } else {
                         // Cell is a text
-                        AppendTextCell(colsName[index] + columnIndex, stringData, _Row);
+                        AppendTextCell(colsName[index] + rowIndex, stringData, _Row);
                     }
                 }
             }
